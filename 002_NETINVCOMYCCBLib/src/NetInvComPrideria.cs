@@ -45,6 +45,30 @@ namespace NETINVCOMYCCBLib
     }
   
     /// <summary>
+    /// 控件的组件类接口：以默认接口的 GUID 声明，new 它即创建 NetInvComPrideriaClass。
+    /// </summary>
+    [ComImport, Guid("4EECD355-ED39-40F0-8DC4-F941B41E8B26"), CoClass(typeof(NetInvComPrideriaClass))]
+    public interface NetInvComPrideria : _DNetInvComPrideria, _DNetInvComPrideriaEvents_Event
+    {
+    }
+
+    /// <summary>
+    /// 控件的事件接口，控件没有定义事件方法。
+    /// </summary>
+    [ComImport, Guid("06F8262B-F3DD-4D49-BA11-9AEE1DB016CD"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch), TypeLibType(TypeLibTypeFlags.FHidden)]
+    public interface _DNetInvComPrideriaEvents
+    {
+    }
+
+    /// <summary>
+    /// 事件接口的 .NET 事件形式，由 _DNetInvComPrideriaEvents_EventProvider 连接。
+    /// </summary>
+    [ComEventInterface(typeof(_DNetInvComPrideriaEvents), typeof(_DNetInvComPrideriaEvents_EventProvider)), TypeLibType(TypeLibTypeFlags.FHidden)]
+    public interface _DNetInvComPrideriaEvents_Event
+    {
+    }
+
+    /// <summary>
     /// Calls are made through IDispatch by dispatch ID, so these IDs must match the class's.
     /// </summary>
     [ComImport(), Guid("4EECD355-ED39-40F0-8DC4-F941B41E8B26"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch), TypeLibType(TypeLibTypeFlags.FHidden | TypeLibTypeFlags.FDispatchable)]
