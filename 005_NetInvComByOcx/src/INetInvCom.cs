@@ -65,6 +65,11 @@ namespace NetInvComByOcx
         /// <summary>
         /// 发票明细数据上传
         /// </summary>
-        FPMX_SJSC
+        FPMX_SJSC,
+
+        /// <summary>
+        /// 设置服务器配置信息（不保存）
+        /// </summary>
+        SetValue
     }
 }

@@ -108,6 +108,62 @@ namespace TaxControlLib
 		}
 
 		/// <summary>
+		/// 网上申报汇总：当前征期至截止日期 endDate（yyyyMMdd）的汇总数据，税控器将其记为申报历史
+		/// </summary>
+		public short NetDeclareSummary(string endDate, out string data)
+		{
+			return Result(device.NetDeclareSummary(endDate, out data));
+		}
+
+		/// <summary>
+		/// 申报历史：最近一次申报的汇总数据
+		/// </summary>
+		public short NetDeclareHistory(out string data)
+		{
+			return Result(device.NetDeclareHistory(out data));
+		}
+
+		/// <summary>
+		/// 起止日期（yyyyMMdd）内的汇总报表 XML
+		/// </summary>
+		public short QuerySummary(string startDate, string endDate, out string outXml)
+		{
+			return Result(device.QuerySummary(startDate, endDate, out outXml));
+		}
+
+		/// <summary>
+		/// 起止日期内的日交易汇总，每日一条定长数据
+		/// </summary>
+		public short QueryDayTotal(string startDate, string endDate, out string data)
+		{
+			return Result(device.QueryDayTotal(startDate, endDate, out data));
+		}
+
+		/// <summary>
+		/// 起止日期内的发票卷汇总 XML
+		/// </summary>
+		public short QueryVolume(string startDate, string endDate, out string outXml)
+		{
+			return Result(device.QueryVolume(startDate, endDate, out outXml));
+		}
+
+		/// <summary>
+		/// 起止日期内的发票明细 XML
+		/// </summary>
+		public short QueryInvoiceDetail(string startDate, string endDate, out string outXml)
+		{
+			return Result(device.QueryInvoiceDetail(startDate, endDate, out outXml));
+		}
+
+		/// <summary>
+		/// 写入监控回传结果，结束已申报的征期
+		/// </summary>
+		public short NetEndDeclareC100(string result)
+		{
+			return Result(device.NetEndDeclareC100(result));
+		}
+
+		/// <summary>
 		/// 把数据格式化为定长：type 为 0 时左补"0"，否则右补空格；超长的数据不截断
 		/// </summary>
 		/// <param name="data">数据</param>

@@ -15,6 +15,17 @@ namespace InvoiceRemote.Tests
   <taxCardID>6100000009</taxCardID><machineID>123456</machineID>
   <clock>2026-03-15 10:00:00</clock>
   <invoiceTypes><type code='21233' name='通用' format='F1'/><type code='22504' name='教育' format='F2'/></invoiceTypes>
+  <taxIndexCode>0102</taxIndexCode>
+  <invoices>
+    <invoice date='2026-02-27' code='1440' no='1' kind='0' amount='999.00'><item taxItem='1' amount='999.00'/></invoice>
+    <invoice date='2026-03-02' code='1440' no='2' kind='0' amount='150.50' payer='甲' drawer='李'>
+      <item taxItem='1' name='纸' price='50.00' count='2' amount='100.00'/><item taxItem='2' name='修' price='50.50' count='1' amount='50.50'/></invoice>
+    <invoice date='2026-03-02' code='1440' no='3' kind='1' amount='20.00'><item taxItem='1' amount='20.00'/></invoice>
+    <invoice date='2026-03-09' code='1440' no='4' kind='2' amount='50.50' yfphm='2'><item taxItem='2' amount='50.50'/></invoice>
+    <invoice date='2026-03-20' code='1550' no='1' kind='0' amount='10.00'><item taxItem='1' amount='10.00'/></invoice>
+  </invoices>
+  <volumes><volume code='1440' startNo='1' endNo='50'/><volume code='1550' startNo='1' endNo='50'/></volumes>
+  <period start='20260301'/>
 </device>";
 
         private readonly TestFiles files = new TestFiles();

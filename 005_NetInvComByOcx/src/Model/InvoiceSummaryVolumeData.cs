@@ -225,4 +225,198 @@ namespace NetInvComByOcx.Model
 
         #endregion Model属性
     }
+
+    /// <summary>
+    /// 申报汇总的基本数据：纳税人、税控卡、机器编号、申报起止日期及卷数、日汇总数
+    /// </summary>
+    public class InvoiceSummaryData
+    {
+        private string nsrbm;
+        private string nsrmc;
+        private string skkh;
+        private string jqbh;
+        private string qsrq;
+        private string jzrq;
+        private string volSumNum;
+        private string daySumNum;
+
+        /// <summary>
+        /// 纳税人编码
+        /// </summary>
+        public string Nsrbm
+        {
+            get { return nsrbm; }
+            set { nsrbm = value; }
+        }
+
+        /// <summary>
+        /// 纳税人名称
+        /// </summary>
+        public string Nsrmc
+        {
+            get { return nsrmc; }
+            set { nsrmc = value; }
+        }
+
+        /// <summary>
+        /// 税控卡号
+        /// </summary>
+        public string Skkh
+        {
+            get { return skkh; }
+            set { skkh = value; }
+        }
+
+        /// <summary>
+        /// 机器编号
+        /// </summary>
+        public string Jqbh
+        {
+            get { return jqbh; }
+            set { jqbh = value; }
+        }
+
+        /// <summary>
+        /// 起始日期 yyyyMMdd
+        /// </summary>
+        public string Qsrq
+        {
+            get { return qsrq; }
+            set { qsrq = value; }
+        }
+
+        /// <summary>
+        /// 截止日期 yyyyMMdd
+        /// </summary>
+        public string Jzrq
+        {
+            get { return jzrq; }
+            set { jzrq = value; }
+        }
+
+        /// <summary>
+        /// 卷汇总数
+        /// </summary>
+        public string VolSumNum
+        {
+            get { return volSumNum; }
+            set { volSumNum = value; }
+        }
+
+        /// <summary>
+        /// 日汇总数
+        /// </summary>
+        public string DaySumNum
+        {
+            get { return daySumNum; }
+            set { daySumNum = value; }
+        }
+    }
+
+    /// <summary>
+    /// 一卷发票的汇总：份数与金额（分）都是十进制文本
+    /// </summary>
+    public class VolumeSummaryData
+    {
+        private string invCode;
+        private string startNo;
+        private string endNo;
+        private string posInvCount;
+        private string reInvCount;
+        private string wasteInvCount;
+        private string normalTotalSum;
+        private string reTotalSum;
+        private string startDate;
+        private string endDate;
+
+        /// <summary>
+        /// 发票代码，左补 0 到 20 位
+        /// </summary>
+        public string InvCode
+        {
+            get { return invCode; }
+            set { invCode = value; }
+        }
+
+        /// <summary>
+        /// 起始号码
+        /// </summary>
+        public string StartNo
+        {
+            get { return startNo; }
+            set { startNo = value; }
+        }
+
+        /// <summary>
+        /// 截止号码
+        /// </summary>
+        public string EndNo
+        {
+            get { return endNo; }
+            set { endNo = value; }
+        }
+
+        /// <summary>
+        /// 正票份数
+        /// </summary>
+        public string PosInvCount
+        {
+            get { return posInvCount; }
+            set { posInvCount = value; }
+        }
+
+        /// <summary>
+        /// 退票份数
+        /// </summary>
+        public string ReInvCount
+        {
+            get { return reInvCount; }
+            set { reInvCount = value; }
+        }
+
+        /// <summary>
+        /// 废票份数
+        /// </summary>
+        public string WasteInvCount
+        {
+            get { return wasteInvCount; }
+            set { wasteInvCount = value; }
+        }
+
+        /// <summary>
+        /// 正票金额
+        /// </summary>
+        public string NormalTotalSum
+        {
+            get { return normalTotalSum; }
+            set { normalTotalSum = value; }
+        }
+
+        /// <summary>
+        /// 退票金额
+        /// </summary>
+        public string ReTotalSum
+        {
+            get { return reTotalSum; }
+            set { reTotalSum = value; }
+        }
+
+        /// <summary>
+        /// 起始日期 yyyyMMdd
+        /// </summary>
+        public string StartDate
+        {
+            get { return startDate; }
+            set { startDate = value; }
+        }
+
+        /// <summary>
+        /// 截止日期 yyyyMMdd
+        /// </summary>
+        public string EndDate
+        {
+            get { return endDate; }
+            set { endDate = value; }
+        }
+    }
 }

@@ -14,4 +14,18 @@ namespace NetInvComByOcx.Model
             set { posinTaxItem = value; }
         }
     }
+
+    /// <summary>
+    /// One per-tax-item sum of returned invoices, converted the same way as PosinvSums.
+    /// </summary>
+    public class ReinvSums
+    {
+        private string reinTaxItem;
+
+        public string ReinTaxItem
+        {
+            get { return reinTaxItem; }
+            set { reinTaxItem = value; }
+        }
+    }
 }
