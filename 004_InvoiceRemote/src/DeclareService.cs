@@ -10,7 +10,6 @@ using System;
 using ShowLib;
 using TaxControlLib;
 using PDTDATA;
-using Invoice.Log;
 using NetInvComByOcx;
 
 namespace InvoiceRemote

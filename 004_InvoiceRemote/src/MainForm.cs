@@ -14,6 +14,7 @@ using System.Windows.Forms;
 using System.Diagnostics;
 using ShowLib;
 using NetInvComByOcx;
+using Model = NetInvComByOcx.Model;
 using TaxControlLib;
 
 
