@@ -1,0 +1,112 @@
+-- 开票记录数据库 EVVOVEX2012.sc 的表结构
+-- 列的顺序即 Model 类属性的顺序（InsertByEntity 按位置插入）；INT、DECIMAL、TEXT 读出为 int、decimal、string
+
+CREATE TABLE tb_KPJL (
+    FPDM TEXT,
+    FPHM TEXT,
+    KPLX INT,
+    KPRQ TEXT,
+    HYFLMC TEXT,
+    JE DECIMAL,
+    SKRMC TEXT,
+    SKRSH TEXT,
+    FKRMC TEXT,
+    FKRSH TEXT,
+    GHFQYLX TEXT,
+    KPFDZJDH TEXT,
+    KPFYHJZH TEXT,
+    SPFDZJDH TEXT,
+    SPFYHJZH TEXT,
+    SE DECIMAL,
+    SL DECIMAL,
+    BZ1 TEXT,
+    BZ2 TEXT,
+    BZ3 TEXT,
+    BZ4 TEXT,
+    BZ5 TEXT,
+    KPRXM TEXT,
+    FHRXM TEXT,
+    YFPDM TEXT,
+    YFPHM TEXT,
+    TPLX INT,
+    ZFRQ TEXT,
+    ZFRXM TEXT,
+    SHBHMC TEXT,
+    WSZH TEXT,
+    WSJE DECIMAL,
+    DKSQBH TEXT,
+    SHRMC TEXT,
+    SHRSH TEXT,
+    FHRMC TEXT,
+    FHRSH TEXT,
+    SPRMC TEXT,
+    SPRSH TEXT,
+    SWJGDM TEXT,
+    SWJGMC TEXT,
+    YSLJ TEXT,
+    YSHWXX TEXT,
+    FHTZSBH TEXT,
+    CKTZSBH TEXT,
+    CKXH TEXT,
+    KJBH TEXT,
+    HXDH TEXT,
+    GSZCH TEXT,
+    KHYH_ZH TEXT,
+    KHYH_EN TEXT,
+    SWIFTCODE TEXT,
+    YHZH TEXT,
+    ZCDZ_ZH TEXT,
+    ZCDZ_EN TEXT,
+    TEL TEXT,
+    FAX TEXT,
+    HTHM TEXT,
+    XYZHS TEXT,
+    JGTK TEXT,
+    BIZHONG TEXT,
+    HL TEXT,
+    LAJE TEXT,
+    BJ TEXT,
+    YTGLF TEXT,
+    WTBGLF TEXT,
+    SXRBFFF TEXT
+);
+
+CREATE TABLE tb_KPMX (
+    FPDM TEXT,
+    FPHM TEXT,
+    XH TEXT,
+    HPMC TEXT,
+    JLDW DECIMAL,
+    SL DECIMAL,
+    DJ DECIMAL,
+    JE DECIMAL,
+    DENGJ TEXT,
+    BZ TEXT
+);
+
+CREATE TABLE tb_KPXX (
+    NSRSBH TEXT,
+    NSRMC TEXT,
+    KPZLDM TEXT,
+    KPZLMC TEXT,
+    HYFLDM TEXT,
+    HYFLMC TEXT,
+    ZYRJZCH TEXT,
+    DKBZ TEXT,
+    SCFS TEXT
+);
+
+CREATE TABLE tb_JXFP (
+    fpdm TEXT,
+    fphs TEXT,
+    fphz TEXT,
+    djrq TEXT
+);
+
+CREATE TABLE tb_YSFP (
+    FPDM TEXT,
+    FPHS TEXT,
+    FPHZ TEXT,
+    YSRQ TEXT,
+    DJRQ TEXT
+);
