@@ -62,10 +62,8 @@ namespace NetInvComByOcx
         /// </summary>
         private static void AppendNode(XmlElement parent, string name, object node)
         {
-            XmlSerializerNamespaces namespaces = new XmlSerializerNamespaces();
-            namespaces.Add(string.Empty, string.Empty);
             StringWriter writer = new StringWriter();
-            new System.Xml.Serialization.XmlSerializer(node.GetType(), new XmlRootAttribute(name)).Serialize(writer, node, namespaces);
+            new System.Xml.Serialization.XmlSerializer(node.GetType(), new XmlRootAttribute(name)).Serialize(writer, node, XmlSerializer.EmptyNamespaces());
             XmlDocument part = new XmlDocument();
             part.LoadXml(writer.ToString());
             parent.AppendChild(parent.OwnerDocument.ImportNode(part.DocumentElement, true));

@@ -39,7 +39,7 @@ namespace NetInvComByOcx
         /// <summary>
         /// 不写 xsi、xsd 命名空间声明
         /// </summary>
-        private static XmlSerializerNamespaces EmptyNamespaces()
+        internal static XmlSerializerNamespaces EmptyNamespaces()
         {
             XmlSerializerNamespaces namespaces = new XmlSerializerNamespaces();
             namespaces.Add(string.Empty, string.Empty);
