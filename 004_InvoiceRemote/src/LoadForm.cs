@@ -80,7 +80,6 @@ namespace InvoiceRemote
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "请稍候";
-            this.TopMost = true;
             this.ResumeLayout(false);
         }
     }

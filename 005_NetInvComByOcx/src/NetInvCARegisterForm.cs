@@ -17,11 +17,6 @@ namespace NetInvComByOcx
 
         private void button1_Click(object sender, EventArgs e)
         {
-            if (textBoxCertType.Text.Trim() == "" || textBoxKeyPath.Text.Trim() == "" || textBoxCertPath.Text.Trim() == "" || textBoxCertPwd.Text == "")
-            {
-                MessageBox.Show("证书类型、私钥文件、证书文件和证书密码不能为空！", "错误提示：", MessageBoxButtons.OK, MessageBoxIcon.Hand);
-                return;
-            }
             if (SendToNetInvCom())
             {
                 MessageBox.Show("证书录入成功！");

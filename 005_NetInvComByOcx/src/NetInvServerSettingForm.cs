@@ -20,11 +20,6 @@ namespace NetInvComByOcx
 
         private void button1_Click(object sender, EventArgs e)
         {
-            if (textBoxUrl.Text.Trim() == "" || textBoxPort.Text.Trim() == "")
-            {
-                MessageBox.Show("服务器地址和端口不能为空！", "错误提示：", MessageBoxButtons.OK, MessageBoxIcon.Hand);
-                return;
-            }
             // 控件接受设置后才保存到本地XML
             if (SendToNetInvCom())
             {

@@ -17,11 +17,6 @@ namespace NetInvComByOcx
 
         private void button1_Click(object sender, EventArgs e)
         {
-            if (textBoxTaxCode.Text.Trim() == "")
-            {
-                MessageBox.Show("纳税人编码不能为空！", "错误提示：", MessageBoxButtons.OK, MessageBoxIcon.Hand);
-                return;
-            }
             if (!SendToNetInvCom())
             {
                 MessageBox.Show(NetInvAdapter.ErrorMessage, "错误提示：", MessageBoxButtons.OK, MessageBoxIcon.Hand);

@@ -4,7 +4,7 @@ using Xunit;
 namespace InvoiceRemote.Tests
 {
     /// <summary>
-    /// CRC16、定长数据的截取与文件名日期
+    /// CRC16 与定长数据的截取
     /// </summary>
     public class CommonTests
     {

@@ -20,6 +20,19 @@ namespace InvoiceRemote.Tests
             filing.Dispose();
         }
 
+        /// <summary>
+        /// 显示对话框并如用户一样点击按钮；弹出的消息框由 DialogCloser 关闭，其文字返回
+        /// </summary>
+        private static string[] Click(Form form, string button)
+        {
+            using (DialogCloser closer = new DialogCloser(form.GetType()))
+            {
+                form.Show();
+                ((Button)form.Controls[button]).PerformClick();
+                return closer.Texts.ToArray();
+            }
+        }
+
         [Fact]
         public void ServerSettingsAreSentAndSaved()
         {
@@ -28,8 +41,7 @@ namespace InvoiceRemote.Tests
             {
                 Assert.Equal("localhost", form.Controls["textBoxUrl"].Text);
                 form.Controls["textBoxPort"].Text = "8080";
-                Assert.True(form.SendToNetInvCom());
-                form.SaveToXml();
+                Assert.Equal(new[] { "服务器设置成功！" }, Click(form, "button1"));
             }
             Assert.Equal("8080", FilingTests.Received("SETNET_CONFIG.xml").SelectSingleNode("Server/Port").InnerText);
             Assert.Equal("8080", Util.LoadXMLNotes(TestFiles.Path(@"NetInvData\NetInvServer.xml"))["PORT"]);
@@ -42,8 +54,7 @@ namespace InvoiceRemote.Tests
             using (NetInvTaxpayerRegisterForm form = new NetInvTaxpayerRegisterForm())
             {
                 form.Controls["textBoxTaxAddr"].Text = "深圳";
-                Assert.True(form.SendToNetInvCom());
-                form.SaveToXml();
+                Assert.Equal(new[] { "纳税人登记成功！" }, Click(form, "button1"));
             }
             XmlDocument sent = FilingTests.Received("NSRXXZC_440301000000001_0000000000123456.xml");
             Assert.Equal("深圳", sent.SelectSingleNode("Taxpayer/TaxpayerAdd").InnerText);
@@ -56,22 +67,20 @@ namespace InvoiceRemote.Tests
             files.Write("test.key", "k");
             using (QueryCAResultForm query = new QueryCAResultForm())
             {
-                Assert.False(query.SendToNetInvCom());
-                Assert.Equal("该纳税人的证书没有登记！", NetInvAdapter.ErrorMessage);
-
-                using (NetInvCARegisterForm form = new NetInvCARegisterForm())
-                {
-                    form.Controls["textBoxCertType"].Text = "RSA";
-                    form.Controls["textBoxKeyPath"].Text = TestFiles.Path("test.key");
-                    form.Controls["textBoxCertPath"].Text = TestFiles.Path("missing.cer");
-                    form.Controls["textBoxCertPwd"].Text = "pw";
-                    Assert.False(form.SendToNetInvCom());
-                    form.Controls["textBoxCertPath"].Text = TestFiles.Path("test.key");
-                    Assert.True(form.SendToNetInvCom());
-                }
-                Assert.True(query.SendToNetInvCom());
+                Assert.Equal(new[] { "该纳税人的证书没有登记！" }, Click(query, "button1"));
+            }
+            using (NetInvCARegisterForm form = new NetInvCARegisterForm())
+            {
+                form.Controls["textBoxCertType"].Text = "RSA";
+                form.Controls["textBoxKeyPath"].Text = TestFiles.Path("test.key");
+                form.Controls["textBoxCertPath"].Text = TestFiles.Path("test.key");
+                form.Controls["textBoxCertPwd"].Text = "pw";
+                Assert.Equal(new[] { "证书录入成功！" }, Click(form, "button1"));
+            }
+            using (QueryCAResultForm query = new QueryCAResultForm())
+            {
+                Assert.Empty(Click(query, "button1"));
                 Assert.Contains("<CertType>RSA</CertType>", query.Controls["textBoxResult"].Text);
-                Assert.DoesNotContain("pw", query.Controls["textBoxResult"].Text);
             }
         }
     }

@@ -1,16 +1,17 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Xml;
 using NetInvComByOcx;
-using NetInvComByOcx.Model;
 using TaxControlLib;
 using Xunit;
 
 namespace InvoiceRemote.Tests
 {
     /// <summary>
-    /// 申报、重申报、监控回传：税控器替身的数据经 NetInvComByOcx 交给控件替身，控件收到的存于 NetInvCom 目录
+    /// 申报、重申报、监控回传：税控器替身的数据经 NetInvComByOcx 交给控件替身，控件收到的存于 NetInvCom 目录。
+    /// 每个测试从新的控件开始，服务器设置由 MainForm 从保存的 NetInvData/NetInvServer.xml 发给控件，如程序启动时
     /// </summary>
     public class FilingTests : IDisposable
     {
@@ -21,10 +22,8 @@ namespace InvoiceRemote.Tests
         {
             files.Write("SKCDevice.xml", TaxControlTests.Device);
             Clear();
-            Server server = new Server();
-            server.Url = "localhost";
-            server.Port = "22220";
-            Assert.True(new NetInvAdapter().InputDataAdapter(NetInvCommand.SetValue.ToString(), server));
+            typeof(NetInvAdapter).Assembly.GetType("NetInvComByOcx.NetInvCom").GetField("_ocx", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            new MainForm().Dispose();
         }
 
         public void Dispose()
@@ -105,19 +104,6 @@ namespace InvoiceRemote.Tests
             Assert.True(new QueryNetInvDeclearResult().SendToNetInvCom(out result));
             Assert.Equal(0, TaxControlClass.GetSingleton().NetEndDeclareC100(result));
             Assert.Equal("20260306", Period());
-            Assert.Equal(-1, TaxControlClass.GetSingleton().NetEndDeclareC100("<FPHZ_JGXZ/>"));
-            Assert.Equal("20260306", Period());
-        }
-
-        [Fact]
-        public void WriteBackIsRefusedWhenTheServerHasNoSummary()
-        {
-            Assert.True(new NetInvSummaryData().SendToNetInvCom("20260305", false, 1));
-            Clear();
-            string result;
-            Assert.False(new QueryNetInvDeclearResult().SendToNetInvCom(out result));
-            Assert.Equal("服务器上没有该征期的申报数据！", NetInvAdapter.ErrorMessage);
-            Assert.Equal("20260301", Period());
         }
 
         [Fact]

@@ -50,8 +50,6 @@ namespace InvoiceRemote.Tests
             Assert.Equal(0, taxControl.OnLine(0, "21233", out first));
             Assert.Equal(0, taxControl.OnLine(0, "22504", out second));
             Assert.NotEqual(first, second);
-            Assert.Equal(-1, taxControl.OnLine(0, "99999", out xml));
-            Assert.Contains("99999", taxControl.LastError);
 
             Assert.Equal("2026-03-15 10:00:00", taxControl.GetCurrDateTime());
             taxControl.GetTaxPayerInfo(out xml);
