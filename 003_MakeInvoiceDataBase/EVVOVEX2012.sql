@@ -1,5 +1,5 @@
 -- 开票记录数据库 EVVOVEX2012.sc 的表结构
--- 列的顺序即 Model 类属性的顺序（InsertByEntity 按位置插入）；INT、DECIMAL、TEXT 读出为 int、decimal、string
+-- InsertByEntity 按列名插入；INT、DECIMAL、TEXT 读出为 int、decimal、string
 
 CREATE TABLE tb_KPJL (
     FPDM TEXT,
@@ -76,7 +76,7 @@ CREATE TABLE tb_KPMX (
     FPHM TEXT,
     XH TEXT,
     HPMC TEXT,
-    JLDW DECIMAL,
+    JLDW TEXT,
     SL DECIMAL,
     DJ DECIMAL,
     JE DECIMAL,

@@ -154,9 +154,9 @@ namespace MakeInvoiceDataBase
                 //执行SQL 返回读取器
                 reader = comm.ExecuteReader();
 
-                // Every row is read and only the last one's first column is kept. A query that
-                // returns no rows yields null.
-                while (reader.Read())
+                // Only the first row's first column is kept. A query that returns no rows yields
+                // null.
+                if (reader.Read())
                 {
                     // A DBNull first column becomes "0". For example, SUM over no matching rows
                     // returns NULL, so callers that convert the result get 0 instead of a format
@@ -341,12 +341,17 @@ namespace MakeInvoiceDataBase
                 // no row matches, a default T is returned, never null.
                 while (reader.Read())
                 {
-                    // Unlike the list readers, DBNull is not skipped here. SetValue with DBNull on
-                    // a string or decimal property throws.
-                    PropertyInfo[] perpertyInfoList = t.GetProperties();
+                    // As in the list readers, the row fills T's properties and DBNull columns are
+                    // skipped, keeping the property's default value.
+                    PropertyInfo[] perpertyInfoList = typeof(T).GetProperties();
                     foreach (PropertyInfo propertyInfo in perpertyInfoList)
                     {
                         string columnName = GetColumnName(propertyInfo);
+                        if (reader[columnName] is DBNull)
+                        {
+                            continue;
+                        }
+
                         //设置相应的属性值
                         propertyInfo.SetValue(entity, reader[columnName], null);
                     }
@@ -620,22 +625,25 @@ namespace MakeInvoiceDataBase
                 //创建新的SQL命令
                 OleDbCommand comm = conn.CreateCommand();
                 //设置SQL语句
-                string sql = string.Format("insert into {0} values(", GetTableName<T>());
+                string sql = string.Format("insert into {0}(", GetTableName<T>());
+                string values = ") values(";
 
                 foreach (PropertyInfo proper in propertyInfos)
                 {
-                    // The Id column is left out so the database can assign its own key value.
+                    // The Id column is left out so the database can assign its own key value; the
+                    // other columns are named, so the values need not cover every column.
                     if (!GetColumnName(proper).Equals("Id"))
                     {
-                        sql += "?,";
+                        sql += GetColumnName(proper) + ",";
+                        values += "?,";
                         // Every value is sent as a string. Convert.ToString turns null into an
                         // empty string, and decimals follow the current culture's format.
                         comm.Parameters.AddWithValue("@p" + comm.Parameters.Count, Convert.ToString(proper.GetValue(obj, null)));
                     }
                 }
-                // This removes the final comma. A type with no non-Id properties would leave
-                // "values" with the "(" cut off.
-                sql = sql.Substring(0, sql.Length - 1);
+                // This removes the final commas. A type with no non-Id properties would leave
+                // the lists with their "(" cut off.
+                sql = sql.Substring(0, sql.Length - 1) + values.Substring(0, values.Length - 1);
                 sql += ")";
 
                 comm.CommandText = sql;

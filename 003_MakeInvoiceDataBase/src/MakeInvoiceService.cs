@@ -242,11 +242,9 @@ namespace MakeInvoiceDataBase
         /// <param name="toUpdateField"></param>
         /// <param name="strCondition"></param>
         /// <returns></returns>
-        public Int32 Update<T>(Object obj, string[] toUpdateField, string[] strCondition) where T : class,new()
+        public Int32 Update<T>(Object obj, string[] strCondition, string[] toUpdateField) where T : class,new()
         {
-            // The argument order is (obj, toUpdateField, strCondition), while the interface names
-            // its parameters in the opposite order; positional callers get toUpdateField second
-            // either way.
+            // The argument order is (obj, strCondition, toUpdateField), as the interface declares.
             return _acc.UpdateByEntity<T>(obj, toUpdateField, strCondition);
         }
 
@@ -356,7 +354,7 @@ namespace MakeInvoiceDataBase
                 invoiceType);
 
             //返回第一行第一列
-            return Convert.ToInt16(_acc.GetDataOfOneRowBySQL(sql, startDate, endDate));
+            return Convert.ToInt32(_acc.GetDataOfOneRowBySQL(sql, startDate, endDate));
         }
 
         /// <summary>
@@ -385,8 +383,8 @@ namespace MakeInvoiceDataBase
         {
             string sql = "SELECT Count(*) FROM tb_KPMX WHERE FPDM=? AND FPHM=?";
 
-            // COUNT never returns NULL. The Int16 limit of 32767 still applies.
-            return Convert.ToInt16(_acc.GetDataOfOneRowBySQL(sql, invoiceCode, invoiceNum));
+            // COUNT never returns NULL.
+            return Convert.ToInt32(_acc.GetDataOfOneRowBySQL(sql, invoiceCode, invoiceNum));
         }
 
         /// <summary>

@@ -33,7 +33,7 @@ namespace InvoiceRemote.Tests
             Save("2", 0, 50.5m);
             Save("3", 2, -30m);
             service.Save<KPMX>(new KPMX { FPDM = "1440", FPHM = "1", XH = "1", HPMC = "纸", SL = 2, DJ = 25m, JE = 50m });
-            service.Save<KPMX>(new KPMX { FPDM = "1440", FPHM = "1", XH = "2", HPMC = "笔", SL = 1, DJ = 50m, JE = 50m });
+            service.Save<KPMX>(new KPMX { FPDM = "1440", FPHM = "1", XH = "2", HPMC = "笔", JLDW = "支", SL = 1, DJ = 50m, JE = 50m });
             service.Save<YSFP>(new YSFP { FPDM = "1440", FPHS = "11", FPHZ = "12", DJRQ = "20260320" });
             service.Save<JXFP>(new JXFP { Fpdm = "1440", Fphs = "21", Fphz = "21", Djrq = "20260321" });
 
@@ -49,6 +49,7 @@ namespace InvoiceRemote.Tests
             Assert.Equal("2", first.SelectSingleNode("fpmx/rowNum").InnerText);
             Assert.Equal("100.00", first.SelectSingleNode("fpmx/amount").InnerText);
             Assert.Equal("笔", first.SelectSingleNode("fpmx/comRowList/KpmxRow[2]/itemName").InnerText);
+            Assert.Equal("支", first.SelectSingleNode("fpmx/comRowList/KpmxRow[2]/unit").InnerText);
             Assert.Equal("2", doc.SelectSingleNode("Tyfp/ysfp/recNum").InnerText);
             Assert.Equal("11", doc.SelectSingleNode("Tyfp/ysfp/rowList/HandAndLostRowNode/FPHS").InnerText);
             Assert.Equal("1", doc.SelectSingleNode("Tyfp/jxfp/recNum").InnerText);

@@ -71,7 +71,7 @@ namespace InvoiceRemote.Tests
             KPJL invoice = service.GetModelById<KPJL>(key, new[] { "FPDM", "FPHM" });
             Assert.Equal(100.5m, invoice.JE);
             Assert.Equal("批发业", invoice.HYFLDM);
-            Assert.Equal(1, service.Update<KPJL>(key, new[] { "FPDM", "FPHM", "KPLX" }, new[] { "FPDM", "FPHM" }));
+            Assert.Equal(1, ((IMakeInvoiceService)service).Update<KPJL>(key, new[] { "FPDM", "FPHM" }, new[] { "FPDM", "FPHM", "KPLX" }));
             Assert.Equal(2, service.GetModelById<KPJL>(key, new[] { "FPDM", "FPHM" }).KPLX);
 
             DataRow row = service.QueryDataByFpFromKPJL(Code, "00000002").Tables[0].Rows.Cast<DataRow>().Single();
@@ -82,13 +82,14 @@ namespace InvoiceRemote.Tests
         public void ItemsLostInvoicesAndInfoAreReadBack()
         {
             service.Save<KPMX>(new KPMX { FPDM = Code, FPHM = "00000001", XH = "1", HPMC = "纸", JE = 3m });
-            service.Save<KPMX>(new KPMX { FPDM = Code, FPHM = "00000001", XH = "2", HPMC = "笔", JE = 4m });
+            service.Save<KPMX>(new KPMX { FPDM = Code, FPHM = "00000001", XH = "2", HPMC = "笔", JLDW = "支", JE = 4m });
             service.Save<YSFP>(new YSFP { FPDM = Code, FPHS = "101", FPHZ = "105", DJRQ = "20260301" });
             service.Save<YSFP>(new YSFP { FPDM = Code, FPHS = "200", FPHZ = "200", DJRQ = "20260331" });
             service.Save<YSFP>(new YSFP { FPDM = Code, FPHS = "300", FPHZ = "300", DJRQ = "20260401" });
             service.Save<KPXX>(new KPXX { NSRSBH = "440301000000001", HYFLDM = "5100", HYFLMC = "批发业" });
 
             Assert.Equal("笔", service.QuerDataByFpFromKPMX(Code, "00000001", "2").Tables[0].Rows.Cast<DataRow>().Single()["HPMC"]);
+            Assert.Equal("支", service.GetAllListByInvoiceCode<KPMX>(Code, "00000001")[1].JLDW);
             Assert.Equal(new[] { "101", "200" }, service.GetLostInvoiceListByDate<YSFP>("20260301", "20260331").Select(r => r.FPHS));
             Assert.Equal("5100", service.QueryAllData("KPXX").Tables[0].Rows.Cast<DataRow>().Single()["HYFLDM"]);
         }
@@ -147,6 +148,34 @@ namespace InvoiceRemote.Tests
             KPJL invoice = service.GetModelById<KPJL>(new KPJL { FPDM = Code, FPHM = "00000009" }, new[] { "FPDM", "FPHM" });
             Assert.Null(invoice.KPRQ);
             Assert.Equal(0m, invoice.JE);
+        }
+
+        [Fact]
+        public void ModelIsReadByAKeyOfAnotherTypeWithNullColumns()
+        {
+            new AccessDBConnection().ExecuteBySQL("INSERT INTO tb_KPJL (FPDM, FPHM) VALUES (?, ?)", Code, "00000001");
+            KPJL invoice = service.GetModelById<KPJL>(new { FPDM = Code, FPHM = "00000001" }, new[] { "FPDM", "FPHM" });
+            Assert.Equal("00000001", invoice.FPHM);
+            Assert.Null(invoice.KPRQ);
+        }
+
+        [Fact]
+        public void RecordIsSavedIntoATableWithAnIdColumn()
+        {
+            new AccessDBConnection().ExecuteBySQL("CREATE TABLE tb_NUMBERED (Id INTEGER PRIMARY KEY, MC TEXT)");
+            service.Save<NumberedRecord>(new NumberedRecord { MC = "甲" });
+            service.Save<NumberedRecord>(new NumberedRecord { MC = "乙" });
+            Assert.Equal(new[] { "1 甲", "2 乙" }, service.QueryAllData<NumberedRecord>().Select(r => r.Id + " " + r.MC));
+        }
+
+        [Table("tb_NUMBERED")]
+        public class NumberedRecord
+        {
+            [Column("Id")]
+            public long Id { get; set; }
+
+            [Column("MC")]
+            public string MC { get; set; }
         }
 
         [Fact]

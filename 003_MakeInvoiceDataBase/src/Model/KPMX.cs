@@ -1,8 +1,8 @@
 namespace MakeInvoiceDataBase.Model
 {
     /// <summary>
-    /// Table and Column names must match the Access schema exactly. The order of the properties
-    /// below is the order InsertByEntity uses to bind values.
+    /// Table and Column names must match the Access schema exactly; InsertByEntity names each
+    /// column it binds a value to.
     /// </summary>
     [Table("tb_KPMX")]
     public class KPMX
@@ -11,12 +11,7 @@ namespace MakeInvoiceDataBase.Model
         private string _fphm;
         private string _xh;
         private string _hpmc;
-        /// <summary>
-        /// JLDW is held as a decimal even though the column is read and written through reflection.
-        /// The database column type must convert to decimal, or SetValue throws when a row is
-        /// loaded.
-        /// </summary>
-        private decimal _jldw;
+        private string _jldw;
         private decimal _sL;
         private decimal _dJ;
         private decimal _jE;
@@ -62,7 +57,7 @@ namespace MakeInvoiceDataBase.Model
         /// 记录发票商品单位的字段
         /// </summary>
         [Column("JLDW")]
-        public decimal JLDW
+        public string JLDW
         {
             get { return _jldw; }
             set { _jldw = value; }
