@@ -82,8 +82,8 @@ namespace InvoiceRemote
         {
             // These fixed sleeps only pace the progress display; they do not wait on the device.
             System.Threading.Thread.Sleep(300);
-            this.toolStripProgressBar1.Value = 0;
-            this.toolStripStatusLabel1.Text = "系统正在启动";
+            SetProcessHandle start = InvokeSetProcess;
+            this.Invoke(start, new object[] { 0, "系统正在启动" });
             System.Threading.Thread.Sleep(200);
             int bar = 10;
             string mess = "正在初始化基本参数，请稍候......";
@@ -169,10 +169,9 @@ namespace InvoiceRemote
             string[] fplxArr = (string[])fplx;
             for (int i = 0; i < fplxCount; i++)
             {
-                // Each type adds 10 to a bar that starts at 50, and the bar's Maximum stays at the
-                // default 100, so the value stays in range for up to five types; with three types
-                // it goes 60, 70, 80, then jumps to 100.
-                bar += 10;
+                // Each type adds 10 to a bar that starts at 50, up to the bar's default Maximum of
+                // 100; with three types it goes 60, 70, 80, then jumps to 100.
+                bar = Math.Min(bar + 10, 100);
                 mess += "..";
                 if (this.InvokeRequired)
                 {
@@ -189,9 +188,8 @@ namespace InvoiceRemote
                 rt = _taxControl.OnLine(0, fplxArr[i], out data);
                 if (rt == 0)
                 {
-                    // Dictionary.Add throws on a key that is already present, so two types that
-                    // return the same data cannot both be stored.
-                    _dic.Add(data, fplxArr[i]);
+                    // Two types that return the same data share one key; the later type is kept.
+                    _dic[data] = fplxArr[i];
                 }
             }
 

@@ -70,7 +70,7 @@ namespace InvoiceRemote
                         Microsoft.Win32.RegistryKey software = hklm.OpenSubKey("Software", true);
                         // The key returned by CreateSubKey is not used, and the next line opens it
                         // again for writing.
-                        software.CreateSubKey("PDTSKC");
+                        software.CreateSubKey("PDTSKC").Close();
                         Microsoft.Win32.RegistryKey pdtskc = software.OpenSubKey("PDTSKC", true);
 
                         string[] valuenames = hk.GetValueNames();
@@ -80,7 +80,14 @@ namespace InvoiceRemote
                             // its subkeys are not.
                             pdtskc.SetValue(valuename, hk.GetValue(valuename));
                         }
+                        pdtskc.Close();
+                        software.Close();
                     }
+                    hk.Close();
+                }
+                if (hk2 != null)
+                {
+                    hk2.Close();
                 }
             }
             catch (SecurityException)//不具有操作该注册表权限

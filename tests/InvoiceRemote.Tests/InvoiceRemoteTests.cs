@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using NetInvComByOcx;
@@ -93,9 +94,17 @@ namespace InvoiceRemote.Tests
         public void BootBringsEachTypeOnlineAndLoginListsThem()
         {
             Dictionary<string, string> dic = new Dictionary<string, string>();
-            using (BootForm boot = new BootForm(dic, TaxControlClass.GetSingleton()))
+            Control.CheckForIllegalCrossThreadCalls = true;
+            try
             {
-                Assert.Equal(DialogResult.OK, boot.ShowDialog());
+                using (BootForm boot = new BootForm(dic, TaxControlClass.GetSingleton()))
+                {
+                    Assert.Equal(DialogResult.OK, boot.ShowDialog());
+                }
+            }
+            finally
+            {
+                Control.CheckForIllegalCrossThreadCalls = false;
             }
             Assert.Equal(new[] { "21233", "22504" }, dic.Values);
             using (DialogCloser closer = new DialogCloser())
@@ -105,6 +114,19 @@ namespace InvoiceRemote.Tests
                 Click(login, "buttonLogin_Click");
                 Assert.Equal(new[] { "请选择税控器！" }, closer.Texts);
             }
+        }
+
+        [Fact]
+        public void BootTakesSixTypesAndOneListedTwice()
+        {
+            files.Write("SKCDevice.xml", Regex.Replace(TaxControlTests.Device, "<invoiceTypes>.*</invoiceTypes>",
+                "<invoiceTypes>" + string.Concat(new[] { "21233", "21233", "22504", "1", "2", "3" }.Select(t => "<type code='" + t + "' name='' format=''/>")) + "</invoiceTypes>"));
+            Dictionary<string, string> dic = new Dictionary<string, string>();
+            using (BootForm boot = new BootForm(dic, TaxControlClass.GetSingleton()))
+            {
+                Assert.Equal(DialogResult.OK, boot.ShowDialog());
+            }
+            Assert.Equal(new[] { "21233", "22504", "1", "2", "3" }, dic.Values);
         }
 
         [Fact]
