@@ -197,7 +197,7 @@ namespace NetInvComByOcx.Common
             // Spaces are removed first, so "0A 1B" parses the same as "0A1B".
             hexString=hexString.Replace(" ","");
             if (hexString.Length % 2 != 0)
-			hexString=hexString+ " ";
+			hexString=hexString+ "0";
             byte[] returnBytes = new byte[hexString.Length / 2];
             for (int i = 0; i < returnBytes.Length; i++)
                 returnBytes[i] = Convert.ToByte(hexString.Substring(i * 2, 2), 16);
