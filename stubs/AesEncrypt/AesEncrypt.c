@@ -1,5 +1,5 @@
 /*
- * Stand-in for the native AesEncrypt.dll that Encrypt (005, Common/Encrypt.cs) calls through
+ * Stand-in for the native AesEncrypt.dll that Encrypt (NetInvComByOcx, Common/Encrypt.cs) calls through
  * DllImport, which this machine lacks. AES-128 in ECB mode on OpenSSL's AES (libcrypto), with
  * PKCS#7 padding; each call works in place on the caller's buffer.
  */

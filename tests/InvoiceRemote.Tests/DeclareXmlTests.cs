@@ -8,7 +8,7 @@ using Xunit;
 namespace InvoiceRemote.Tests
 {
     /// <summary>
-    /// DeclareXmlFactory：由 003 的开票记录组装抄报税 xml
+    /// DeclareXmlFactory：由 MakeInvoiceDataBase 的开票记录组装抄报税 xml
     /// </summary>
     public class DeclareXmlTests : IDisposable
     {

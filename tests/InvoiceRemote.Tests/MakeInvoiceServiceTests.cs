@@ -9,7 +9,7 @@ using Xunit;
 namespace InvoiceRemote.Tests
 {
     /// <summary>
-    /// 003 的开票记录：通过 MakeInvoiceService 读写按随程序发布的表结构新建的数据库
+    /// MakeInvoiceDataBase 的开票记录：通过 MakeInvoiceService 读写按随程序发布的表结构新建的数据库
     /// </summary>
     public class MakeInvoiceServiceTests : IDisposable
     {

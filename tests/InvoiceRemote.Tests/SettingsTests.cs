@@ -6,7 +6,7 @@ using Xunit;
 namespace InvoiceRemote.Tests
 {
     /// <summary>
-    /// 006 的设置类：通过随程序发布的 SysConfig.xml、TaxDeptInfo.xml 读写
+    /// TaxControlLib 的设置类：通过随程序发布的 SysConfig.xml、TaxDeptInfo.xml 读写
     /// </summary>
     public class SettingsTests : IDisposable
     {
