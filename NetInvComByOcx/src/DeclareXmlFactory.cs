@@ -106,22 +106,22 @@ namespace NetInvComByOcx
             rootNode.head = headNode;
             headNode.NSRSBH = kpxxObj.NSRSBH.Trim();
             headNode.NSRMC = kpxxObj.NSRMC.Trim();
-            headNode.ZYRJZCH = kpxxObj.ZYRJZCH.Trim(); ;
-            headNode.SCFS = kpxxObj.SCFS.Trim(); ;
+            headNode.ZYRJZCH = kpxxObj.ZYRJZCH.Trim();
+            headNode.SCFS = kpxxObj.SCFS.Trim();
             headNode.SCSJ = _currDate;
             // Type 0 counts feed ZPFS and ZPJE, type 1 feeds FPFS and type 2 feeds TPFS and TPJE.
             int commcount = _service.GetInvoiceCount(0, _startDate, _endDate);
-            int electcount = _service.GetInvoiceCount(1, _startDate, _endDate);
-            int usedcount = _service.GetInvoiceCount(2, _startDate, _endDate);
+            int wastecount = _service.GetInvoiceCount(1, _startDate, _endDate);
+            int returncount = _service.GetInvoiceCount(2, _startDate, _endDate);
             int losscount = _service.GetLostInvoiceCount(_startDate, _endDate);
             int cancelcount = _service.GetCancelInvoiceCount(_startDate, _endDate);
-            // JLS is the sum of all five counts; for example 10 normal, 2 electronic, 1 type-2, 1
-            // lost and 3 cancelled give 17.
-            int totalcount = commcount + electcount + usedcount + losscount + cancelcount;
+            // JLS is the sum of all five counts; for example 10 normal, 2 void, 1 returned, 1 lost
+            // and 3 cancelled give 17.
+            int totalcount = commcount + wastecount + returncount + losscount + cancelcount;
             decimal commamount = _service.GetInvoiceAmount(0, _startDate, _endDate);
             // The type-2 amount is reported as its absolute value, so a total of -350.5 is written
             // as 350.50.
-            decimal usedmtamount = Math.Abs(_service.GetInvoiceAmount(2, _startDate, _endDate));
+            decimal returnamount = Math.Abs(_service.GetInvoiceAmount(2, _startDate, _endDate));
             Fpsy declareNode = new Fpsy();
             rootNode.fpsy = declareNode;
             declareNode.KSSJ = _startDate;
@@ -130,9 +130,9 @@ namespace NetInvComByOcx
             declareNode.ZPFS = commcount.ToString().Trim();
             // F2 always writes two decimals, for example 1200 becomes 1200.00.
             declareNode.ZPJE = commamount.ToString("F2").Trim();
-            declareNode.FPFS = electcount.ToString().Trim();
-            declareNode.TPFS = usedcount.ToString().Trim();
-            declareNode.TPJE = usedmtamount.ToString("F2").Trim();
+            declareNode.FPFS = wastecount.ToString().Trim();
+            declareNode.TPFS = returncount.ToString().Trim();
+            declareNode.TPJE = returnamount.ToString("F2").Trim();
             declareNode.YSFS = losscount.ToString().Trim();
             declareNode.JXFS = cancelcount.ToString().Trim();
 
@@ -146,8 +146,8 @@ namespace NetInvComByOcx
 
             // The invoice-kind record count leaves out lost and cancelled invoices, which are
             // reported in their own sections below.
-            int normalRecNum = commcount + usedcount + electcount;
-            invoiceKindNode.recNum = (normalRecNum).ToString();
+            int normalRecNum = commcount + returncount + wastecount;
+            invoiceKindNode.recNum = normalRecNum.ToString();
             // 设置kpjl node
             if (kpxxObj.KPZLDM.Equals("21233"))
             {
@@ -180,13 +180,13 @@ namespace NetInvComByOcx
 
             // The count is queried again rather than reusing losscount, so it can differ from YSFS
             // if data changes between the two calls.
-            lossInv.recNum = (_service.GetLostInvoiceCount(_startDate, _endDate)).ToString();
+            lossInv.recNum = _service.GetLostInvoiceCount(_startDate, _endDate).ToString();
             //添加丢失发票记录
             lossInv.rowList = LostInvoiceRecord();
 
             Jxfp cancelInv = new Jxfp();
             rootNode.jxfp = cancelInv;
-            cancelInv.recNum = (_service.GetCancelInvoiceCount(_startDate, _endDate)).ToString();
+            cancelInv.recNum = _service.GetCancelInvoiceCount(_startDate, _endDate).ToString();
             //添加作废发票记录
             cancelInv.rowList = HandedInvoiceRecord();
 
@@ -213,9 +213,7 @@ namespace NetInvComByOcx
         /// <returns></returns>
         public string NetInvDeclearXml()
         {
-            string xmlStr = string.Empty;
-            xmlStr = XmlSerializer.SerializeToString(GetObjectForXml());
-            return xmlStr;
+            return XmlSerializer.SerializeToString(GetObjectForXml());
         }
         /// <summary>
         /// 创建抄报税时发票主体部分
@@ -553,11 +551,11 @@ namespace NetInvComByOcx
         public List<HandAndLostRowNode> HandedInvoiceRecord()
         {
             List<HandAndLostRowNode> nodeList = new List<HandAndLostRowNode>();
-            List<MakeInvoiceDataBase.Model.JXFP> lossInvList = new List<MakeInvoiceDataBase.Model.JXFP>();
+            List<MakeInvoiceDataBase.Model.JXFP> handedInvList = new List<MakeInvoiceDataBase.Model.JXFP>();
             // Cancelled records are read with the lost-invoice query typed as JXFP; each row has
             // no YSRQ, which stays unset.
-            lossInvList = _service.GetLostInvoiceListByDate<MakeInvoiceDataBase.Model.JXFP>(_startDate, _endDate);
-            foreach (MakeInvoiceDataBase.Model.JXFP item in lossInvList)
+            handedInvList = _service.GetLostInvoiceListByDate<MakeInvoiceDataBase.Model.JXFP>(_startDate, _endDate);
+            foreach (MakeInvoiceDataBase.Model.JXFP item in handedInvList)
             {
                 HandAndLostRowNode node = new HandAndLostRowNode();
                 node.FPDM = item.Fpdm.Trim();
@@ -576,13 +574,12 @@ namespace NetInvComByOcx
         {
             get
             {
-                string fileName = string.Empty;
                 // The file name depends on _currDate, so the two-argument constructor gives a name
                 // built from a null date.
                 string currentDateString = Util.FormatFileDate(_currDate);
-                fileName = GetTaxpayerCode();
+                string taxpayerCode = GetTaxpayerCode();
                 // The name is the fixed prefix, the taxpayer code and the formatted report date.
-                _fileName = string.Format("SKSKJ_SB_{0}_{1}.xml", fileName, currentDateString);
+                _fileName = string.Format("SKSKJ_SB_{0}_{1}.xml", taxpayerCode, currentDateString);
                 return _fileName;
             }
         }
@@ -592,13 +589,11 @@ namespace NetInvComByOcx
         /// <returns></returns>
         public string GetTaxpayerCode()
         {
-            string taxpayerCode = string.Empty;
             //开票资料实体
             MakeInvoiceDataBase.Model.KPXX kpxxObj = new MakeInvoiceDataBase.Model.KPXX();
             // Same stored record as used for the report head, read again on each call.
             kpxxObj = _service.GetModelById<MakeInvoiceDataBase.Model.KPXX>(kpxxObj, null);
-            taxpayerCode = kpxxObj.NSRSBH.Trim();
-            return taxpayerCode;
+            return kpxxObj.NSRSBH.Trim();
         }
         #endregion
     }

@@ -39,7 +39,7 @@ namespace InvoiceRemote.Tests
         [Fact]
         public void HexHelpers()
         {
-            Assert.Equal("ABC", Encrypt.ascToHex("414243"));
+            Assert.Equal("ABC", Encrypt.hexToAsc("414243"));
             Assert.Equal(new byte[] { 0x0A, 0x1B, 0xFF }, Encrypt.strToHexByte("0A 1B FF"));
         }
     }

@@ -70,7 +70,7 @@ namespace NetInvComByOcx.Common
             {
                 // The native call decrypts the buffer in place, so inPut holds the plaintext
                 // afterwards and the return value is not used.
-                int outPut = AesDecrypt(inPut, inPut.Length);
+                AesDecrypt(inPut, inPut.Length);
             }
             catch (Exception e)
             {
@@ -177,19 +177,17 @@ namespace NetInvComByOcx.Common
         /// </summary>
         /// <param name="s"></param>
         /// <returns></returns>
-        public static string ascToHex(string s)
+        public static string hexToAsc(string s)
         {
             // An odd final character is dropped because the length is divided by 2 with integer
             // division.
-            byte[] b = new byte[s.Length/2]; ;
+            byte[] b = new byte[s.Length/2];
             for (int i = 0; i < b.Length; i++)
             {
                 b[i] = Convert.ToByte("0x" + s.Substring(i * 2, 2),16);
             }
-            string t = string.Empty;
             System.Text.ASCIIEncoding asciiEncoding =new System.Text.ASCIIEncoding();
-            t = asciiEncoding.GetString(b);
-            return t;
+            return asciiEncoding.GetString(b);
         }
 
         public static byte[] strToHexByte(string hexString)

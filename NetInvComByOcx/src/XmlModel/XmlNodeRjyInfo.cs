@@ -12,11 +12,11 @@ namespace NetInvComByOcx.XmlModel
     [Serializable]
     public class XmlNodeRjyInfo
     {
-        private string volumeSize;
+        private string daySummSize;
         private List<XmlNodeDaySummaryData> daySummDataList;
         public XmlNodeRjyInfo() { }
         /// <summary>
-        /// A null list leaves both DaySummDataList and VolumeSize null, so the serializer writes
+        /// A null list leaves both DaySummDataList and DaySummSize null, so the serializer writes
         /// neither the SIZE attribute nor any RJYINFO elements.
         /// </summary>
         public XmlNodeRjyInfo(List<DaySummaryData> daySummDataList)
@@ -33,14 +33,14 @@ namespace NetInvComByOcx.XmlModel
             this.DaySummDataList = daySummDataListTemp;
             // SIZE is the count of input day summaries, so it always equals the number of RJYINFO
             // elements written.
-            this.VolumeSize = daySummDataList.Count.ToString();
+            this.DaySummSize = daySummDataList.Count.ToString();
         }
 
         [XmlAttribute("SIZE")]
-        public string VolumeSize
+        public string DaySummSize
         {
-            get { return volumeSize; }
-            set { volumeSize = value; }
+            get { return daySummSize; }
+            set { daySummSize = value; }
         }
         [XmlElement("RJYINFO")]
         public List<XmlNodeDaySummaryData> DaySummDataList
