@@ -236,7 +236,7 @@ namespace MakeInvoiceDataBase
         /// <returns></returns>
         public List<T> GetAllList<T>() where T : class,new()
         {
-            List<T> dateList = new List<T>();
+            List<T> dataList = new List<T>();
             Type t = typeof(T);
             try
             {
@@ -272,14 +272,14 @@ namespace MakeInvoiceDataBase
                         propertyInfo.SetValue(st, reader[columnName], null);
                     }
                     //添加到列表中
-                    dateList.Add(st);
+                    dataList.Add(st);
                 }
 
                 //关闭关联
                 reader.Close();
                 //关闭数据库连接
                 conn.Close();
-                return dateList;
+                return dataList;
             }
             catch (Exception ex)
             {
@@ -381,7 +381,7 @@ namespace MakeInvoiceDataBase
         /// <returns></returns>
         public List<T> GetAllListByDate<T>(string startDate, string endDate) where T : class,new()
         {
-            List<T> dateList = new List<T>();
+            List<T> dataList = new List<T>();
             Type t = typeof(T);
             try
             {
@@ -412,14 +412,14 @@ namespace MakeInvoiceDataBase
                         propertyInfo.SetValue(st, reader[columnName], null);
                     }
                     //添加到列表中
-                    dateList.Add(st);
+                    dataList.Add(st);
                 }
 
                 //关闭关联
                 reader.Close();
                 //关闭数据库连接
                 conn.Close();
-                return dateList;
+                return dataList;
             }
             catch (Exception ex)
             {
@@ -441,7 +441,7 @@ namespace MakeInvoiceDataBase
         /// <returns></returns>
         public List<T> GetLostInvoiceListByDate<T>(string startDate, string endDate) where T : class,new()
         {
-            List<T> dateList = new List<T>();
+            List<T> dataList = new List<T>();
             Type t = typeof(T);
             try
             {
@@ -472,14 +472,14 @@ namespace MakeInvoiceDataBase
                         propertyInfo.SetValue(st, reader[columnName], null);
                     }
                     //添加到列表中
-                    dateList.Add(st);
+                    dataList.Add(st);
                 }
 
                 //关闭关联
                 reader.Close();
                 //关闭数据库连接
                 conn.Close();
-                return dateList;
+                return dataList;
             }
             catch (Exception ex)
             {
@@ -501,7 +501,7 @@ namespace MakeInvoiceDataBase
         /// <returns></returns>
         public List<T> GetAllListByInvoiceCode<T>(string invoiceCode, string invoiceNum) where T : class,new()
         {
-            List<T> dateList = new List<T>();
+            List<T> dataList = new List<T>();
             Type t = typeof(T);
             try
             {
@@ -532,14 +532,14 @@ namespace MakeInvoiceDataBase
                         propertyInfo.SetValue(st, reader[columnName], null);
                     }
                     //添加到列表中
-                    dateList.Add(st);
+                    dataList.Add(st);
                 }
 
                 //关闭关联
                 reader.Close();
                 //关闭数据库连接
                 conn.Close();
-                return dateList;
+                return dataList;
             }
             catch (Exception ex)
             {
@@ -557,7 +557,7 @@ namespace MakeInvoiceDataBase
         /// </summary>
         public List<T> GetAllListByID<T>(string invoiceCode, string invoicdNumber) where T : class,new()
         {
-            List<T> dateList = new List<T>();
+            List<T> dataList = new List<T>();
             Type t = typeof(T);
             try
             {
@@ -588,14 +588,14 @@ namespace MakeInvoiceDataBase
                         propertyInfo.SetValue(st, reader[columnName], null);
                     }
                     //添加到列表中
-                    dateList.Add(st);
+                    dataList.Add(st);
                 }
 
                 //关闭关联
                 reader.Close();
                 //关闭数据库连接
                 conn.Close();
-                return dateList;
+                return dataList;
             }
             catch (Exception ex)
             {
@@ -689,7 +689,7 @@ namespace MakeInvoiceDataBase
                 //创建新的SQL命令
                 OleDbCommand comm = conn.CreateCommand();
 
-                string sql = string.Format("update {0} set ", GetTableName<T>()); ;
+                string sql = string.Format("update {0} set ", GetTableName<T>());
                 if (toUpdateField != null)
                 {
                     // Field values come from the i-th public property of obj, by position, not by

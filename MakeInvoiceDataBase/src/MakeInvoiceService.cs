@@ -292,10 +292,8 @@ namespace MakeInvoiceDataBase
         /// <returns></returns>
         public string GetIndustryCodeByName(string industryName)
         {
-            string industryCode = string.Empty;
             string sql = "SELECT HYFLDM FROM tb_KPXX WHERE HYFLMC = ?";
-            industryCode = _acc.GetDataOfOneRowBySQL(sql, industryName);
-            return industryCode;
+            return _acc.GetDataOfOneRowBySQL(sql, industryName);
         }
 
         /// <summary>

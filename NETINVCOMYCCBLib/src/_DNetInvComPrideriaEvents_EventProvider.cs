@@ -48,7 +48,7 @@ namespace NETINVCOMYCCBLib
 			// An HRESULT failure here, such as no matching connection point, surfaces as a
 			// COMException.
 			m_ConnectionPointContainer.FindConnectionPoint(ref aGuid,out aConnectionPoint);
-			m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint ) aConnectionPoint;
+			m_ConnectionPoint = aConnectionPoint;
 
 			// create the array
 			m_aEventSinkHelpers = new System.Collections.ArrayList();

@@ -16,8 +16,8 @@ namespace TaxControlLib
                 doc.Load(file);
                 // A missing set/FQFK node makes SelectSingleNode return null, so InnerText throws
                 // and the catch below reports false, the same as a missing file.
-                string strDutyCode = doc.SelectSingleNode("set/FQFK").InnerText;
-                if (strDutyCode == "1")
+                string fqfk = doc.SelectSingleNode("set/FQFK").InnerText;
+                if (fqfk == "1")
                     return true;
             }
             catch (Exception e)
