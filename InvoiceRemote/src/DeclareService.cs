@@ -3,7 +3,7 @@
  * Declare sends the summary data for the Date property. ReDeclare sends it again with the
  * re-declare flag set. EndDeclare fetches the declaration result and passes it to the shared
  * tax-control singleton. Each step stores its outcome in the static result field and finally sets
- * the static IsLoading to 1, so a caller can poll for completion. Exceptions are caught and
+ * the static IsFinished to 1, so a caller can poll for completion. Exceptions are caught and
  * reported as failures.
  */
 using System;
@@ -24,7 +24,7 @@ namespace InvoiceRemote
         /// <summary>
         /// Static, so building any new DeclareService sets it back to 0 for every caller.
         /// </summary>
-        private static int _IsLoading;
+        private static int _IsFinished;
         /// <summary>
         /// Holds only the outcome of the latest Declare, ReDeclare or EndDeclare call, because each
         /// call overwrites it.
@@ -36,15 +36,15 @@ namespace InvoiceRemote
             set { _Date = value; }
         }
 
-        public static int IsLoading
+        public static int IsFinished
         {
-            get { return _IsLoading; }
-            set { _IsLoading = value; }
+            get { return _IsFinished; }
+            set { _IsFinished = value; }
         }
 
         public DeclareService()
         {
-            IsLoading = 0x00;
+            IsFinished = 0x00;
         }
 
         public void Declare()
@@ -71,14 +71,14 @@ namespace InvoiceRemote
                 {
                     MsgBox.ShowMessage("申报失败！请重新申报！" + NetInvAdapter.ErrorMessage, "错误提示：", MessageTypeEnum.ErrorOK);
                 }
-                // IsLoading is set in both branches and in the catch, so it always ends at 1,
+                // IsFinished is set in both branches and in the catch, so it always ends at 1,
                 // whatever the outcome.
-                IsLoading = 0x01;
+                IsFinished = 0x01;
             }
             catch (Exception)
             {
                 MsgBox.ShowMessage("申报失败！请重新申报！" + NetInvAdapter.ErrorMessage, "错误提示：", MessageTypeEnum.ErrorOK);
-                IsLoading = 0x01;
+                IsFinished = 0x01;
             }
         }
 
@@ -103,12 +103,12 @@ namespace InvoiceRemote
                 {
                     MsgBox.ShowMessage("重申报失败！请重新申报！" + NetInvAdapter.ErrorMessage, "错误提示：", MessageTypeEnum.ErrorOK);
                 }
-                IsLoading = 0x01;
+                IsFinished = 0x01;
             }
             catch (Exception)
             {
                 MsgBox.ShowMessage("重申报失败！请重新申报！" + NetInvAdapter.ErrorMessage, "错误提示：", MessageTypeEnum.ErrorOK);
-                IsLoading = 0x01;
+                IsFinished = 0x01;
             }
         }
 
@@ -132,12 +132,12 @@ namespace InvoiceRemote
                 {
                     MsgBox.ShowMessage("监控回传失败！" + NetInvAdapter.ErrorMessage, "错误提示：", MessageTypeEnum.ErrorOK);
                 }
-                IsLoading = 0x01;
+                IsFinished = 0x01;
             }
             catch (Exception)
             {
                 MsgBox.ShowMessage("监控回传失败！" + NetInvAdapter.ErrorMessage, "错误提示：", MessageTypeEnum.ErrorOK);
-                IsLoading = 0x01;
+                IsFinished = 0x01;
             }
         }
     }

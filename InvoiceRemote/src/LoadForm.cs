@@ -1,6 +1,6 @@
 /*
  * Waiting window shown while a filing runs: mode 0 is the declaration, 1 the re-declaration and 2
- * the monitoring write-back, named in its text. A timer watches DeclareService.IsLoading and the
+ * the monitoring write-back, named in its text. A timer watches DeclareService.IsFinished and the
  * form closes itself once it turns 1.
  */
 using System;
@@ -24,7 +24,7 @@ namespace InvoiceRemote
 
         private void timer1_Tick(object sender, EventArgs e)
         {
-            if (DeclareService.IsLoading == 1)
+            if (DeclareService.IsFinished == 1)
             {
                 timer1.Stop();
                 this.Close();

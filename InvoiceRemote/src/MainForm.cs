@@ -2,7 +2,7 @@
  * Main window of the tool, with two groups of image buttons: one for setup dialogs (server,
  * taxpayer registration, certificate registration, certificate result query) and one for filing
  * actions. Each setup button opens a modal dialog and disposes it when it closes. Each filing
- * button sets _ReFlag, starts a separate thread that shows a modal LoadForm for that mode, and
+ * button sets _LoadMode, starts a separate thread that shows a modal LoadForm for that mode, and
  * then runs the matching DeclareService call on the UI thread. At construction, the server URL,
  * directory and port are read from an XML file and pushed to NetInvCom through NetInvAdapter. The
  * tax-control device is reached through the shared TaxControlClass singleton.
@@ -238,33 +238,33 @@ namespace InvoiceRemote
         /// </summary>
         private void pictureBoxSetting_Click(object sender, EventArgs e)
         {
-            using (NetInvServerSettingForm XL = new NetInvServerSettingForm())
+            using (NetInvServerSettingForm dialog = new NetInvServerSettingForm())
             {
-                XL.ShowDialog();
+                dialog.ShowDialog();
             }
         }
 
         private void pictureBoxRegister_Click(object sender, EventArgs e)
         {
-            using (NetInvTaxpayerRegisterForm XL = new NetInvTaxpayerRegisterForm())
+            using (NetInvTaxpayerRegisterForm dialog = new NetInvTaxpayerRegisterForm())
             {
-                XL.ShowDialog();
+                dialog.ShowDialog();
             }
         }
 
         private void pictureBoxCA_Click(object sender, EventArgs e)
         {
-            using (NetInvCARegisterForm XL = new NetInvCARegisterForm())
+            using (NetInvCARegisterForm dialog = new NetInvCARegisterForm())
             {
-                XL.ShowDialog();
+                dialog.ShowDialog();
             }
         }
 
         private void pictureBoxQueryCA_Click(object sender, EventArgs e)
         {
-            using (QueryCAResultForm XL = new QueryCAResultForm())
+            using (QueryCAResultForm dialog = new QueryCAResultForm())
             {
-                XL.ShowDialog();
+                dialog.ShowDialog();
             }
         }
 
@@ -289,10 +289,10 @@ namespace InvoiceRemote
             {
                 if (frm.ShowDialog() == DialogResult.OK)
                 {
-                    // Set before the thread starts, because ShowWindow reads _ReFlag to choose the
+                    // Set before the thread starts, because ShowWindow reads _LoadMode to choose the
                     // LoadForm mode: 0 is plain declaration, 1 re-declaration, 2 monitoring
                     // upload.
-                    _ReFlag = 0;
+                    _LoadMode = 0;
                     // 提交数据
                     string tmpDate = frm.DeclareDate.ToString("yyyyMMdd");
                     //显示界面
@@ -317,7 +317,7 @@ namespace InvoiceRemote
             {
                 return;
             }
-            _ReFlag = 1;
+            _LoadMode = 1;
             //显示界面
             System.Threading.Thread thread = new System.Threading.Thread(new System.Threading.ThreadStart(ShowWindow));
             thread.Start();
@@ -337,7 +337,7 @@ namespace InvoiceRemote
                 return;
             }
             // Mode 2 tells LoadForm that this run is the monitoring upload.
-            _ReFlag = 2;
+            _LoadMode = 2;
             //显示界面
             System.Threading.Thread thread = new System.Threading.Thread(new System.Threading.ThreadStart(ShowWindow));
             thread.Start();
@@ -352,14 +352,14 @@ namespace InvoiceRemote
         /// dropped.
         /// </summary>
         private DeclareService _Service;
-        private int _ReFlag;
+        private int _LoadMode;
         /// <summary>
         /// Runs on its own thread so the modal LoadForm does not block the UI thread, which goes on
         /// to run the DeclareService call; _LoadForm is assigned on that thread.
         /// </summary>
         public void ShowWindow()
         {
-            _LoadForm = new LoadForm(_ReFlag);
+            _LoadForm = new LoadForm(_LoadMode);
             _LoadForm.ShowDialog();
         }
         //向NetInvCom发送网报直连服务器信息
@@ -376,17 +376,17 @@ namespace InvoiceRemote
                 dic = Util.LoadXMLNotes(NetInvServerXmlPath);
 
                 //以服务形势传
-                Model.Server N = new Model.Server();
+                Model.Server server = new Model.Server();
                 NetInvAdapter inv = new NetInvAdapter();
                 // The XML must provide the keys URL, DIR and PORT exactly as spelled; indexing a
                 // missing key throws and lands in the catch.
-                N.Url = dic["URL"];
-                N.Dir = dic["DIR"];
-                N.Port = dic["PORT"]; 
+                server.Url = dic["URL"];
+                server.Dir = dic["DIR"];
+                server.Port = dic["PORT"]; 
                 //传递指令，需把枚举集转换为字符串
                 string method = NetInvCommand.SetValue.ToString();
                 //传递
-                inv.InputDataAdapter(method, N);
+                inv.InputDataAdapter(method, server);
                 
                 
             }

@@ -30,15 +30,13 @@ namespace InvoiceRemote
             //20131130 变换点时，注册表从旧换到新的地方
             TaxControlClass taxCtrlCls = TaxControlClass.GetSingleton();
             Dictionary<string, string> dic = new Dictionary<string, string>();
-            string newVar = string.Empty;
-            string operatorId = string.Empty;
             ImportRegist();
             
-            using (BootForm BootForm = new BootForm(dic, taxCtrlCls))
+            using (BootForm bootForm = new BootForm(dic, taxCtrlCls))
             {
                 // Only Cancel ends the program here, and any other dialog result goes on to the
                 // login form.
-                if (BootForm.ShowDialog() == DialogResult.Cancel)
+                if (bootForm.ShowDialog() == DialogResult.Cancel)
                 {
                     return;
                 }

@@ -149,7 +149,7 @@ namespace InvoiceRemote.Tests
                 DeclareService service = new DeclareService();
                 service.Date = "20260331";
                 service.Declare();
-                Assert.Equal(1, DeclareService.IsLoading);
+                Assert.Equal(1, DeclareService.IsFinished);
                 new DeclareService().ReDeclare();
                 new DeclareService().EndDeclare();
                 Assert.Equal(new[] { "申报信息", "祝贺您，申报成功，只需监控回传即可完成报税了！", "申报信息", "祝贺您，申报成功，只需监控回传即可完成报税了！", "监控回传成功！" }, closer.Texts);
@@ -179,7 +179,7 @@ namespace InvoiceRemote.Tests
                 FilingTests.Clear();
                 new DeclareService().EndDeclare();
                 Assert.Equal(new[] { "监控回传失败！服务器上没有该征期的申报数据！" }, closer.Texts);
-                Assert.Equal(1, DeclareService.IsLoading);
+                Assert.Equal(1, DeclareService.IsFinished);
             }
         }
     }
