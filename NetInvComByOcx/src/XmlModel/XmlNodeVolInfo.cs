@@ -25,13 +25,13 @@ namespace NetInvComByOcx.XmlModel
             // SIZE is the number of entries given, so the attribute always matches the VOLINFO
             // count.
             this.volumeSize = volumeSummDataList.Count.ToString();
-            List<XmlNodeVolumeSummaryData> xnvsml = new List<XmlNodeVolumeSummaryData>();
+            List<XmlNodeVolumeSummaryData> volumeNodeList = new List<XmlNodeVolumeSummaryData>();
             foreach (NetInvComByOcx.Model.VolumeSummaryData vsd in volumeSummDataList)
             {
-                xnvsml.Add(new XmlNodeVolumeSummaryData(vsd));
+                volumeNodeList.Add(new XmlNodeVolumeSummaryData(vsd));
             }
             // Set through the property, which only stores the list.
-            this.VolumeSummDataList = xnvsml;
+            this.VolumeSummDataList = volumeNodeList;
 
         }
 
