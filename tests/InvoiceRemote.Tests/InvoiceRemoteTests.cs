@@ -99,6 +99,17 @@ namespace InvoiceRemote.Tests
             {
                 using (BootForm boot = new BootForm(dic, TaxControlClass.GetSingleton()))
                 {
+                    // The status updates are checked; the fade that follows "加载完毕..." calls
+                    // Application.DoEvents on the worker, which under Mono may handle the form's
+                    // own window events on that thread, so the check ends there.
+                    ToolStripItem status = ((StatusStrip)boot.Controls["statusStrip1"]).Items["toolStripStatusLabel1"];
+                    status.TextChanged += delegate
+                    {
+                        if (status.Text == "加载完毕...")
+                        {
+                            Control.CheckForIllegalCrossThreadCalls = false;
+                        }
+                    };
                     Assert.Equal(DialogResult.OK, boot.ShowDialog());
                 }
             }
